@@ -1,0 +1,28 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+
+namespace Talterex.ToolboxInstaller
+{
+    /// <summary>
+    /// The GUID identifies the COM IMessageFilter interface; the method order must stay as COM
+    /// defines it because the vtable layout depends on it.
+    /// </summary>
+    [ComImport, Guid("00000016-0000-0000-C000-000000000046"),
+        InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    interface IOleMessageFilter
+    {
+        [PreserveSig]
+        int HandleInComingCall(int dwCallType, IntPtr hTaskCaller,
+            int dwTickCount, IntPtr lpInterfaceInfo);
+
+        [PreserveSig]
+        int RetryRejectedCall(IntPtr hTaskCallee,
+            int dwTickCount, int dwRejectType);
+
+        [PreserveSig]
+        int MessagePending(IntPtr hTaskCallee,
+            int dwTickCount, int dwPendingType);
+    }
+}

@@ -1,0 +1,18 @@
+using TalteRex.ToolboxInstaller;
+
+
+namespace Talterex.ToolboxInstaller
+{
+    static class VsProcess
+    {
+        public static bool CheckVsClosed(VisualStudioVersion version)
+        {
+            // A new dialog each call, so state from an earlier check never carries over.
+            RunningVSDialog dlgRunning = new RunningVSDialog();
+
+            bool ok = dlgRunning.DoModal(version);
+
+            return ok;
+        }
+    }
+}
