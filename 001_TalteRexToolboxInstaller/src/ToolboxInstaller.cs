@@ -86,7 +86,7 @@ namespace Talterex.ToolboxInstaller
             Console.WriteLine(vsHomeFolder);
 			// GetRegistryValue returns null when the key or value is missing; the IsNullOrEmpty
 			// guards above then skip Path.Combine, and this check throws.
-			if (vsHomeFolder.Length == 0)
+			if (String.IsNullOrEmpty(vsHomeFolder))
             throw new ArgumentException("Required version of visual studio not installed.",
                     "version");
 			return vsHomeFolder;
