@@ -711,6 +711,9 @@ namespace ShorcutBar
 				{
 					theme = ShortcutBarTheme.ShortcutBarThemeOffice2000.ToString();
 				}
+				// PaintRuntimeThemeOffice2003 becomes ShortcutBarThemeOffice2003, so the names
+				// below can match.
+				theme = theme.Replace("PaintRuntimeTheme", "ShortcutBarTheme");
 			}
 
 			// At most one theme item ends up checked; if the resolved theme matches none of the
