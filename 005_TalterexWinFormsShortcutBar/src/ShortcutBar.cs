@@ -52,7 +52,9 @@ namespace Talterex.WinForms.Controls.ShortcutBarBase
 		private bool initializing;
 
 		private Font headerFont;
-		internal Rectangle HeaderBounds, ClientBounds, GripperBounds;
+		internal Rectangle HeaderBounds { get; private set; }
+		internal Rectangle ClientBounds { get; private set; }
+		internal Rectangle GripperBounds { get; private set; }
 		internal readonly List<ButtonItem> Buttons = new List<ButtonItem>();
 		internal readonly List<ShortcutBarPane> OverflowPanes = new List<ShortcutBarPane>();
 
@@ -304,7 +306,11 @@ namespace Talterex.WinForms.Controls.ShortcutBarBase
 			{
 				bool show = clientPaneVisible && pane == selectedPane;
 				if (show)
+				{
 					pane.Bounds = ClientBounds;
+					// A pane that its MinimumSize keeps taller than the client area is cut there.
+					pane.Region = (pane.Height > ClientBounds.Height) ? new Region(new Rectangle(Point.Empty, ClientBounds.Size)) : null;
+				}
 				pane.Visible = show;
 			}
 			Invalidate();
@@ -373,10 +379,12 @@ namespace Talterex.WinForms.Controls.ShortcutBarBase
 		{
 			if (dragging)
 			{
-				// One large-button height up shows one more button, one down one fewer.
+				// One large-button height up shows one more button, one down one fewer, as far
+				// as the limits allow.
 				int lines = dragStartLines + (dragStartY - e.Y) / ButtonHeight;
-				if (lines != expandedLines && CanShowLines(lines))
-					ExpandedLines = lines;
+				int step = Math.Sign(lines - expandedLines);
+				while (lines != expandedLines && CanShowLines(expandedLines + step))
+					ExpandedLines = expandedLines + step;
 			}
 			else
 			{
