@@ -150,14 +150,6 @@ namespace Talterex.Tests
 			}
 		}
 
-		static void DragGripper(ShortcutBar bar, int dy)
-		{
-			Point start = TestSupport.Center(bar.GripperBounds);
-			TestSupport.Mouse(bar, "OnMouseDown", start);
-			TestSupport.Mouse(bar, "OnMouseMove", new Point(start.X, start.Y + dy));
-			TestSupport.Mouse(bar, "OnMouseUp", new Point(start.X, start.Y + dy));
-		}
-
 		[Fact]
 		public void AllowFreeResizeLetsTheGripperPassTheMinimumSize()
 		{
@@ -165,11 +157,11 @@ namespace Talterex.Tests
 			{
 				ShortcutBar bar = Bar(form);
 				form.Height -= bar.ClientBounds.Height - 160;
-				DragGripper(bar, -ShortcutBar.ButtonHeight);
+				TestSupport.DragGripper(bar, -ShortcutBar.ButtonHeight);
 				Assert.Equal(1, bar.ExpandedLines);
 
 				Menu(form, "&Options", "Allow Free Resize").PerformClick();
-				DragGripper(bar, -ShortcutBar.ButtonHeight);
+				TestSupport.DragGripper(bar, -ShortcutBar.ButtonHeight);
 				Assert.Equal(2, bar.ExpandedLines);
 				Assert.True(bar.ClientBounds.Height < 150);
 			}
@@ -188,10 +180,10 @@ namespace Talterex.Tests
 				Assert.Same(Button(bar, "Calendar").Pane, TestSupport.Field<ShortcutBar.ButtonItem>(bar, "pressedItem").Pane);
 				TestSupport.Mouse(bar, "OnMouseUp", calendar);
 
-				DragGripper(bar, -ShortcutBar.ButtonHeight);
+				TestSupport.DragGripper(bar, -ShortcutBar.ButtonHeight);
 				Assert.Equal(2, bar.ExpandedLines);
 				Assert.True(Button(bar, "Calendar").Large);
-				DragGripper(bar, ShortcutBar.ButtonHeight);
+				TestSupport.DragGripper(bar, ShortcutBar.ButtonHeight);
 				Assert.Equal(1, bar.ExpandedLines);
 
 				bar.CreateExpandMenu().MenuItems[0].PerformClick();

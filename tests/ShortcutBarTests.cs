@@ -31,14 +31,6 @@ namespace Talterex.Tests
 			return bar.Buttons.Where(b => b.Pane != null && b.Large == large).Select(b => b.Pane.Text).ToArray();
 		}
 
-		static void Drag(ShortcutBar bar, int dy)
-		{
-			Point start = TestSupport.Center(bar.GripperBounds);
-			TestSupport.Mouse(bar, "OnMouseDown", start);
-			TestSupport.Mouse(bar, "OnMouseMove", new Point(start.X, start.Y + dy));
-			TestSupport.Mouse(bar, "OnMouseUp", new Point(start.X, start.Y + dy));
-		}
-
 		[Fact]
 		public void ExpandedLinesAndShowActiveItemOnTopDecideTheLargeAndSmallButtons()
 		{
@@ -85,18 +77,18 @@ namespace Talterex.Tests
 			using (ShortcutBar bar = NewBar(8, new Size(200, 400)))
 			{
 				bar.Panes[0].MinimumSize = new Size(0, 150);
-				Drag(bar, -10 * ShortcutBar.ButtonHeight);
+				TestSupport.DragGripper(bar, -10 * ShortcutBar.ButtonHeight);
 				Assert.InRange(bar.ClientBounds.Height, 150, 150 + ShortcutBar.ButtonHeight - 1);
 				Assert.False(bar.CreateExpandMenu().MenuItems[0].Enabled);
 
 				int held = bar.ExpandedLines;
 				bar.AllowFreeResize = true;
-				Drag(bar, -ShortcutBar.ButtonHeight);
+				TestSupport.DragGripper(bar, -ShortcutBar.ButtonHeight);
 				Assert.Equal(held + 1, bar.ExpandedLines);
-				Drag(bar, -10 * ShortcutBar.ButtonHeight);
+				TestSupport.DragGripper(bar, -10 * ShortcutBar.ButtonHeight);
 				Assert.InRange(bar.ClientBounds.Height, 0, 149);
 
-				Drag(bar, 20 * ShortcutBar.ButtonHeight);
+				TestSupport.DragGripper(bar, 20 * ShortcutBar.ButtonHeight);
 				Assert.Equal(0, bar.ExpandedLines);
 				Assert.False(bar.CreateExpandMenu().MenuItems[1].Enabled);
 			}

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using Talterex.WinForms.Controls.ShortcutBarBase;
 using Xunit;
 
 // WinForms, the registry and ThemeManager are shared by the whole process.
@@ -43,6 +44,14 @@ namespace Talterex.Tests
 		{
 			Mouse(control, "OnMouseDown", point);
 			Mouse(control, "OnMouseUp", point);
+		}
+
+		public static void DragGripper(ShortcutBar bar, int dy)
+		{
+			Point start = Center(bar.GripperBounds);
+			Mouse(bar, "OnMouseDown", start);
+			Mouse(bar, "OnMouseMove", new Point(start.X, start.Y + dy));
+			Mouse(bar, "OnMouseUp", new Point(start.X, start.Y + dy));
 		}
 
 		public static Point Center(Rectangle rect)

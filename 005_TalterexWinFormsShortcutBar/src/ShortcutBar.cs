@@ -649,35 +649,26 @@ namespace Talterex.WinForms.Controls.ShortcutBarBase
 		/// </summary>
 		private static ShortcutButtonColorsOffice2007 GetButtonColorsOffice2007(bool hot, bool pressed, bool selected)
 		{
-			ShortcutButtonColorsOffice2007 colors = new ShortcutButtonColorsOffice2007();
 			if (pressed || (hot && selected))
-			{
-				colors.TopGradientBegin = Office2007ThemeColors.HotSelectedButtonTopGradientBegin;
-				colors.TopGradientEnd = Office2007ThemeColors.HotSelectedButtonTopGradientEnd;
-				colors.BottomGradientBegin = Office2007ThemeColors.HotSelectedButtonBottomGradientBegin;
-				colors.BottomGradientEnd = Office2007ThemeColors.HotSelectedButtonBottomGradientEnd;
-			}
-			else if (hot)
-			{
-				colors.TopGradientBegin = Office2007ThemeColors.HotButtonTopGradientBegin;
-				colors.TopGradientEnd = Office2007ThemeColors.HotButtonTopGradientEnd;
-				colors.BottomGradientBegin = Office2007ThemeColors.HotButtonBottomGradientBegin;
-				colors.BottomGradientEnd = Office2007ThemeColors.HotButtonBottomGradientEnd;
-			}
-			else if (selected)
-			{
-				colors.TopGradientBegin = Office2007ThemeColors.SelectedButtonTopGradientBegin;
-				colors.TopGradientEnd = Office2007ThemeColors.SelectedButtonTopGradientEnd;
-				colors.BottomGradientBegin = Office2007ThemeColors.SelectedButtonBottomGradientBegin;
-				colors.BottomGradientEnd = Office2007ThemeColors.SelectedButtonBottomGradientEnd;
-			}
-			else
-			{
-				colors.TopGradientBegin = Office2007ThemeColors.RegularButtonTopGradientBegin;
-				colors.TopGradientEnd = Office2007ThemeColors.RegularButtonTopGradientEnd;
-				colors.BottomGradientBegin = Office2007ThemeColors.RegularButtonBottomGradientBegin;
-				colors.BottomGradientEnd = Office2007ThemeColors.RegularButtonBottomGradientEnd;
-			}
+				return NewButtonColorsOffice2007(Office2007ThemeColors.HotSelectedButtonTopGradientBegin, Office2007ThemeColors.HotSelectedButtonTopGradientEnd,
+					Office2007ThemeColors.HotSelectedButtonBottomGradientBegin, Office2007ThemeColors.HotSelectedButtonBottomGradientEnd);
+			if (hot)
+				return NewButtonColorsOffice2007(Office2007ThemeColors.HotButtonTopGradientBegin, Office2007ThemeColors.HotButtonTopGradientEnd,
+					Office2007ThemeColors.HotButtonBottomGradientBegin, Office2007ThemeColors.HotButtonBottomGradientEnd);
+			if (selected)
+				return NewButtonColorsOffice2007(Office2007ThemeColors.SelectedButtonTopGradientBegin, Office2007ThemeColors.SelectedButtonTopGradientEnd,
+					Office2007ThemeColors.SelectedButtonBottomGradientBegin, Office2007ThemeColors.SelectedButtonBottomGradientEnd);
+			return NewButtonColorsOffice2007(Office2007ThemeColors.RegularButtonTopGradientBegin, Office2007ThemeColors.RegularButtonTopGradientEnd,
+				Office2007ThemeColors.RegularButtonBottomGradientBegin, Office2007ThemeColors.RegularButtonBottomGradientEnd);
+		}
+
+		private static ShortcutButtonColorsOffice2007 NewButtonColorsOffice2007(Color topBegin, Color topEnd, Color bottomBegin, Color bottomEnd)
+		{
+			ShortcutButtonColorsOffice2007 colors = new ShortcutButtonColorsOffice2007();
+			colors.TopGradientBegin = topBegin;
+			colors.TopGradientEnd = topEnd;
+			colors.BottomGradientBegin = bottomBegin;
+			colors.BottomGradientEnd = bottomEnd;
 			colors.TextColor = Office2007ThemeColors.NormalText;
 			colors.Frame = Office2007ThemeColors.BarFrameBorder;
 			colors.marginPoint = Office2007ThemeColors.MarginPoint;
