@@ -107,6 +107,8 @@ namespace Talterex.Tests
 			File.Copy("/bin/sleep", devenv, true);
 			using (Process running = Process.Start(devenv, "60"))
 			{
+				for (int i = 0; i < 50 && Process.GetProcessById(running.Id).MainModule.FileName != devenv; i++)
+					System.Threading.Thread.Sleep(100);
 				int listed = -1;
 				TestSupport.WhenShown<RunningVSDialog>(dialog =>
 				{
