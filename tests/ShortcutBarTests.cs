@@ -87,6 +87,7 @@ namespace Talterex.Tests
 				Assert.Equal(held + 1, bar.ExpandedLines);
 				TestSupport.DragGripper(bar, -10 * ShortcutBar.ButtonHeight);
 				Assert.InRange(bar.ClientBounds.Height, 0, 149);
+				Assert.Equal(bar.GripperBounds.Top, bar.Panes[0].Parent.Bounds.Bottom);
 
 				TestSupport.DragGripper(bar, 20 * ShortcutBar.ButtonHeight);
 				Assert.Equal(0, bar.ExpandedLines);

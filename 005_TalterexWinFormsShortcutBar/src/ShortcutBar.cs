@@ -40,6 +40,7 @@ namespace Talterex.WinForms.Controls.ShortcutBarBase
 		}
 
 		private License license;
+		internal readonly Control ClientArea = new Control();
 		private readonly ShortcutBarPaneCollection panes;
 		private ShortcutBarPane selectedPane;
 		private ShortcutBarTheme theme = ShortcutBarTheme.ShortcutBarThemeUseCurrentTheme;
@@ -67,6 +68,7 @@ namespace Talterex.WinForms.Controls.ShortcutBarBase
 		{
 			license = LicenseManager.Validate(typeof(ShortcutBar), this);
 			panes = new ShortcutBarPaneCollection(this);
+			Controls.Add(ClientArea);
 			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer |
 				ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
 			ThemeManager.ThemeChanged += new EventHandler(ThemeManager_ThemeChanged);
@@ -302,15 +304,13 @@ namespace Talterex.WinForms.Controls.ShortcutBarBase
 				int top = frame.Y + HeaderHeight;
 				ClientBounds = new Rectangle(frame.X, top, frame.Width, Math.Max(0, GripperBounds.Y - top));
 			}
+			// A pane that its MinimumSize keeps taller than the client area is cut there.
+			ClientArea.Bounds = ClientBounds;
 			foreach (ShortcutBarPane pane in panes)
 			{
 				bool show = clientPaneVisible && pane == selectedPane;
 				if (show)
-				{
-					pane.Bounds = ClientBounds;
-					// A pane that its MinimumSize keeps taller than the client area is cut there.
-					pane.Region = (pane.Height > ClientBounds.Height) ? new Region(new Rectangle(Point.Empty, ClientBounds.Size)) : null;
-				}
+					pane.Bounds = new Rectangle(Point.Empty, ClientBounds.Size);
 				pane.Visible = show;
 			}
 			Invalidate();

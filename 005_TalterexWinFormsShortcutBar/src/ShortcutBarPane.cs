@@ -41,7 +41,7 @@ namespace Talterex.WinForms.Controls.ShortcutBarBase
 			set
 			{
 				captionVisible = value;
-				ShortcutBar bar = Parent as ShortcutBar;
+				ShortcutBar bar = (Parent == null) ? null : Parent.Parent as ShortcutBar;
 				if (bar != null)
 					bar.Reposition();
 			}
@@ -55,8 +55,8 @@ namespace Talterex.WinForms.Controls.ShortcutBarBase
 
 		private void InvalidateBar()
 		{
-			if (Parent != null)
-				Parent.Invalidate();
+			if (Parent != null && Parent.Parent != null)
+				Parent.Parent.Invalidate();
 		}
 	}
 }

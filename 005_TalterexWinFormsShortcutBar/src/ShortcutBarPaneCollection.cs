@@ -3,7 +3,7 @@ using System.Collections;
 namespace Talterex.WinForms.Controls.ShortcutBarBase
 {
 	/// <summary>
-	/// The panes of a ShortcutBar in their order; an added pane becomes a child control of the bar.
+	/// The panes of a ShortcutBar in their order; an added pane becomes a child control of the bar's client area.
 	/// </summary>
 	public class ShortcutBarPaneCollection : ReadOnlyCollectionBase
 	{
@@ -25,7 +25,7 @@ namespace Talterex.WinForms.Controls.ShortcutBarBase
 			{
 				InnerList.Add(pane);
 				pane.Visible = false;
-				owner.Controls.Add(pane);
+				owner.ClientArea.Controls.Add(pane);
 			}
 			owner.Reposition();
 		}
