@@ -47,6 +47,7 @@ namespace Talterex.Tests
 			Assert.Equal(Color.FromArgb(227, 239, 255), Office2007ThemeColors.RegularButtonTopGradientBegin);
 			Office2007ThemeColors.ThemeVariation = Office2007ThemeColors.Office2007ThemeVariation.Black;
 			Assert.Equal(Color.FromArgb(76, 83, 92), Office2007ThemeColors.BarFrameBorder);
+			Assert.Equal(Color.FromArgb(240, 241, 242), Office2007ThemeColors.RegularButtonTopGradientBegin);
 			Assert.Equal(0.4f, Office2007ThemeColors.MarginPoint);
 			Office2007ThemeColors.ThemeVariation = Office2007ThemeColors.Office2007ThemeVariation.Default;
 		}
@@ -125,6 +126,8 @@ namespace Talterex.Tests
 			public string Title { get; set; }
 			public Size Size { get; set; }
 			public Image Picture { get; set; }
+			public int Count { get; set; }
+			public string this[int index] { get { return null; } set { } }
 			[XmlIgnore] public string Ignored { get; set; }
 			public string ReadOnly { get { return "r"; } }
 			public int field;
@@ -140,7 +143,7 @@ namespace Talterex.Tests
 		[Fact]
 		public void PropertiesRoundTripSkippingDefaultsAndIgnoredOnes()
 		{
-			Item item = new Item { Name = "none", Title = "t", Size = new Size(4, 5), Picture = new Bitmap(2, 3), Ignored = "x" };
+			Item item = new Item { Name = "none", Title = "t", Size = new Size(4, 5), Picture = new Bitmap(2, 3), Ignored = "x", Count = 3 };
 			SerializationInfo info = NewInfo();
 			SerializationSupport.GenerateObjectDataByProperties(item, info, false, true);
 			List<string> names = new List<string>();
@@ -156,6 +159,7 @@ namespace Talterex.Tests
 			Assert.Equal("t", copy.Title);
 			Assert.Equal(new Size(4, 5), copy.Size);
 			Assert.Equal(new Size(2, 3), copy.Picture.Size);
+			Assert.Equal(3, copy.Count);
 
 			info.AddValue("Missing", 1);
 			Assert.Contains("Missing", Assert.Throws<SerializationException>(() => SerializationSupport.ApplySerializationInfoToObjectByProperties(new Item(), info, false)).Message);

@@ -95,9 +95,9 @@ namespace Talterex.WinForms.Common
 		/// <returns>true if the property should be serialized.</returns>
 		public static bool CheckPropertyShouldBeSerialized(PropertyInfo propertyInfo, object obj, bool considerDefaultAttribute)
 		{
-			// Read-only and write-only properties are never serialized, because they could not be
-			// applied back.
-			bool serialize = propertyInfo.CanRead && propertyInfo.CanWrite;
+			// Read-only and write-only properties and indexers are never serialized, because they
+			// could not be applied back.
+			bool serialize = propertyInfo.CanRead && propertyInfo.CanWrite && propertyInfo.GetIndexParameters().Length == 0;
 			if (serialize)
 				foreach(object attribute in propertyInfo.GetCustomAttributes(true))
 				{
@@ -144,9 +144,9 @@ namespace Talterex.WinForms.Common
 			PropertyInfo[] fields = classType.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			foreach(PropertyInfo pi in fields)
 			{
-				// Properties that are not both readable and writable are read as null, and
-				// CheckPropertyShouldBeSerialized then rejects them anyway.
-				object obj = (pi.CanRead && pi.CanWrite)?pi.GetValue(objectToSerialize, null):null;
+				// Properties that are not both readable and writable, and indexers, are read as null,
+				// and CheckPropertyShouldBeSerialized then rejects them anyway.
+				object obj = (pi.CanRead && pi.CanWrite && pi.GetIndexParameters().Length == 0)?pi.GetValue(objectToSerialize, null):null;
 				bool serialize = CheckPropertyShouldBeSerialized(pi, obj, skipPropertiesWithDefaultValues);
 				// With suppressInheritedFields set, only properties declared by the runtime type
 				// itself are written.
@@ -245,10 +245,10 @@ namespace Talterex.WinForms.Common
 						}
 						else
 						{
-							// Every other type goes through the property type's converter, so the
-							// stored value must be convertible from its stored form.
+							// A value stored as the property's own type, such as an int, bool or
+							// enum, is set as it is; any other goes through the type's converter.
 							TypeConverter converter = TypeDescriptor.GetConverter(propertyType);
-							obj = converter.ConvertFrom(enumInfo.Value);
+							obj = propertyType.IsInstanceOfType(enumInfo.Value) ? enumInfo.Value : converter.ConvertFrom(enumInfo.Value);
 						}
 						pi.SetValue(targetObject, obj, null);
 					}
@@ -281,11 +281,10 @@ namespace Talterex.WinForms.Common
 			Image img = null;
 			if (serializedImage != null)
 			{
-				// The stream stays open until the image is made, because Image.FromStream reads
-				// from it.
+				// The stream is left open, because an image made by Image.FromStream reads from it
+				// for as long as the image lives.
 				MemoryStream ms = new MemoryStream(Convert.FromBase64String(serializedImage));
 				img = Image.FromStream(ms);
-				ms.Close();
 			}
 			return img;
 		}

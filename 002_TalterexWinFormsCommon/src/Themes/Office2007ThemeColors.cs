@@ -273,8 +273,7 @@ namespace Talterex.WinForms.Common.Themes
 		/// <summary>
 		/// Every colour property below follows this pattern: create the shared object on first use,
 		/// then return the slot named by the property. This slot and the next three are written
-		/// only by the Blue loader. Under Aqua, Black, Silver or Default they keep Blue's values if
-		/// Blue was ever loaded, and otherwise the default Color value.
+		/// by every loader with its own palette's values.
 		/// </summary>
 		public static Color RegularButtonTopGradientBegin
 		{
@@ -294,7 +293,7 @@ namespace Talterex.WinForms.Common.Themes
 		}
 
 		/// <summary>
-		/// Written only by the Blue loader, like RegularButtonTopGradientBegin.
+		/// Written by every loader, like RegularButtonTopGradientBegin.
 		/// </summary>
 		public static Color RegularButtonTopGradientEnd
 		{
@@ -309,7 +308,7 @@ namespace Talterex.WinForms.Common.Themes
 		}
 
 		/// <summary>
-		/// Written only by the Blue loader, like RegularButtonTopGradientBegin.
+		/// Written by every loader, like RegularButtonTopGradientBegin.
 		/// </summary>
 		public static Color RegularButtonBottomGradientBegin
 		{
@@ -324,7 +323,7 @@ namespace Talterex.WinForms.Common.Themes
 		}
 
 		/// <summary>
-		/// Written only by the Blue loader, like RegularButtonTopGradientBegin.
+		/// Written by every loader, like RegularButtonTopGradientBegin.
 		/// </summary>
 		public static Color RegularButtonBottomGradientEnd
 		{
@@ -1822,10 +1821,9 @@ namespace Talterex.WinForms.Common.Themes
 
 		#region intialization code
 		/// <summary>
-		/// Loads the Blue palette. It is the only loader that writes the four RegularButton slots,
-		/// and it also resets the shared static marginPoint to 0.4f. Every FromArgb call here uses
-		/// the three-argument form, so alpha is always 255. For example, FromArgb(227, 239, 255)
-		/// gives ARGB 0xFFE3EFFF.
+		/// Loads the Blue palette. It also resets the shared static marginPoint to 0.4f. Every
+		/// FromArgb call here uses the three-argument form, so alpha is always 255. For example,
+		/// FromArgb(227, 239, 255) gives ARGB 0xFFE3EFFF.
 		/// </summary>
 		private void SetBlueThemeColors()
 		{
@@ -2105,14 +2103,26 @@ namespace Talterex.WinForms.Common.Themes
 		}
 
 		/// <summary>
-		/// Loads the Aqua palette and resets marginPoint to 0.4f. It starts at the HotButton slots
-		/// and never writes the four RegularButton slots, which keep what an earlier Blue load left
-		/// or their default value.
+		/// Loads the Aqua palette and resets marginPoint to 0.4f.
 		/// </summary>
 		private void SetAquaThemeColors()
 		{
 			// non color related parameters
 			marginPoint = 0.4f;
+
+			// The regular button takes this palette's CaptionLight, ItemCaption, CaptionDark and
+			// ItemCaptionShadow colours.
+			// side
+			this.colorArray[(int) ColorTags.RegularButtonTopGradientBegin] = Color.FromArgb(240, 241, 242);
+
+			// top
+			this.colorArray[(int) ColorTags.RegularButtonTopGradientEnd] = Color.FromArgb(224, 226, 229);
+
+			// side
+			this.colorArray[(int) ColorTags.RegularButtonBottomGradientBegin] = Color.FromArgb(189, 194, 200);
+
+			// top
+			this.colorArray[(int) ColorTags.RegularButtonBottomGradientEnd] = Color.FromArgb(199, 203, 209);
 
 			// side
 			this.colorArray[(int) ColorTags.HotButtonTopGradientBegin] = Color.FromArgb(255, 254, 225);
@@ -2391,13 +2401,22 @@ namespace Talterex.WinForms.Common.Themes
 
 		/// <summary>
 		/// Loads the Black palette, which UpdateColors also runs for Default and for unnamed
-		/// variation values. Like Aqua and Silver, it leaves the four RegularButton slots
-		/// untouched, and it resets marginPoint to 0.4f.
+		/// variation values. It resets marginPoint to 0.4f.
 		/// </summary>
 		private void SetBlackThemeColors()
 		{
 			// non color related parameters
 			marginPoint = 0.4f;
+
+			// The regular button takes this palette's CaptionLight, ItemCaption, CaptionDark and
+			// ItemCaptionShadow colours.
+			this.colorArray[(int) ColorTags.RegularButtonTopGradientBegin] = Color.FromArgb(240, 241, 242); // side
+
+			this.colorArray[(int) ColorTags.RegularButtonTopGradientEnd] = Color.FromArgb(224, 226, 229); // top
+
+			this.colorArray[(int) ColorTags.RegularButtonBottomGradientBegin] = Color.FromArgb(189, 194, 200); // side
+
+			this.colorArray[(int) ColorTags.RegularButtonBottomGradientEnd] = Color.FromArgb(199, 203, 209); // top
 
 			// The twelve button gradient slots from here on match the other three loaders value
 			// for value.
@@ -2672,13 +2691,22 @@ namespace Talterex.WinForms.Common.Themes
 		}
 
 		/// <summary>
-		/// Loads the Silver palette and resets marginPoint to 0.4f. Like Aqua and Black, it leaves
-		/// the four RegularButton slots untouched.
+		/// Loads the Silver palette and resets marginPoint to 0.4f.
 		/// </summary>
 		private void SetSilverThemeColors()
 		{
 			// non color related parameters
 			marginPoint = 0.4f;
+
+			// The regular button takes this palette's CaptionLight, ItemCaption, CaptionDark and
+			// ItemCaptionShadow colours.
+			this.colorArray[(int) ColorTags.RegularButtonTopGradientBegin] = Color.FromArgb(244, 246, 247); // side
+
+			this.colorArray[(int) ColorTags.RegularButtonTopGradientEnd] = Color.FromArgb(213, 219, 231); // top
+
+			this.colorArray[(int) ColorTags.RegularButtonBottomGradientBegin] = Color.FromArgb(218, 223, 230); // side
+
+			this.colorArray[(int) ColorTags.RegularButtonBottomGradientEnd] = Color.FromArgb(197, 199, 199); // top
 
 			// The twelve button gradient slots from here on match the other three loaders value
 			// for value.
