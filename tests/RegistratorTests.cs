@@ -37,9 +37,11 @@ namespace Talterex.Tests
 		public void BadInputPrintsTheErrorAndChangesNothing()
 		{
 			Assert.Contains("Index was outside the bounds", TestSupport.Run(() => Registrator.Registrator.Main(new string[0])));
+			Assert.Equal(1, System.Environment.ExitCode);
 			Assert.Contains("CheckKey failed", TestSupport.Run(() => Registrator.Registrator.Main(new[] { "register", @"x\..\" + Subkey, "none.lic" })));
 			Assert.Contains("CheckKey failed", TestSupport.Run(() => Registrator.Registrator.Main(new[] { "delete", ".." })));
 			Assert.Null(Open());
+			System.Environment.ExitCode = 0;
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace Registrator
             try
             {
                 // A missing argument throws IndexOutOfRangeException here; the catch below prints
-                // only its message and the process still exits normally.
+                // its message and the process exits with code 1.
                 if (arguments[0] == "register")
                 {
                     string subkey = arguments[1];
@@ -36,6 +36,7 @@ namespace Registrator
             catch (Exception e)
             {
                 Console.Error.WriteLine(e.Message);
+                Environment.ExitCode = 1;
             }
         }
         private static void CheckKey(string key)
