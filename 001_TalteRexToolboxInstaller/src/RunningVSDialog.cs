@@ -141,9 +141,8 @@ class RunningVSDialog : System.Windows.Forms.Form
                     // skipped rather than ending the scan.
                     try
                     {
-                        // Paths are compared as exact, case-sensitive strings, so a differently
-                        // cased path is not detected as running.
-                        if (process.MainModule.FileName == processFullPath)
+                        // Paths are compared without regard to case, as Windows paths are.
+                        if (String.Equals(process.MainModule.FileName, processFullPath, StringComparison.OrdinalIgnoreCase))
                         {
                             listBox.Items.Add(process.MainWindowTitle);
                         }

@@ -86,8 +86,10 @@ namespace Talterex.ToolboxInstaller
             const string mainWindowGuid = "{B1E99781-AB81-11D0-B683-00AA00A3EE26}";
 
             // Only the unique name of the temp file is used, as the project name and folder; the
-            // zero-byte temp file itself is left behind.
-            string fileName = Path.GetFileNameWithoutExtension(Path.GetTempFileName());
+            // zero-byte temp file itself is deleted.
+            string tempFile = Path.GetTempFileName();
+            File.Delete(tempFile);
+            string fileName = Path.GetFileNameWithoutExtension(tempFile);
             string directory = string.Format("{0}{1}", Path.GetTempPath(), fileName);
 
             Solution2 solution = null;
@@ -125,11 +127,10 @@ namespace Talterex.ToolboxInstaller
             string project_template = solution.GetProjectTemplate(projectTemplate, "CSharp");
             System.Console.WriteLine("CSharp: " + project_template);
 
-            // Falls back to a VisualBasic item template when the CSharp project template is not
-            // found.
+            // Falls back to the VisualBasic project template when the CSharp one is not found.
             if (project_template == null)
             {
-                project_template = solution.GetProjectItemTemplate(projectTemplate, "VisualBasic");
+                project_template = solution.GetProjectTemplate(projectTemplate, "VisualBasic");
             }
             System.Console.WriteLine("Final: " + project_template);
 
@@ -140,7 +141,7 @@ namespace Talterex.ToolboxInstaller
             Window w = null;
 
             // Always runs all ten passes, even after success; if all fail, w stays null and the
-            // next line throws.
+            // install stops with an exception.
             for (int i = 0; i < 10; i++)
             {
                 try
@@ -152,6 +153,11 @@ namespace Talterex.ToolboxInstaller
                 {
                     System.Threading.Thread.Sleep(1000);
                 }
+            }
+
+            if (w == null)
+            {
+                throw new Exception("Failed to get the Visual Studio main window.\nToolbox items will not be processed.");
             }
 
             ToolBox toolbox = (ToolBox)w.Object;
@@ -173,6 +179,11 @@ namespace Talterex.ToolboxInstaller
                     System.Console.WriteLine("Getting tab collection: " + ex.Message);
                     System.Threading.Thread.Sleep(1000);
                 }
+            }
+
+            if (toolboxTabs == null)
+            {
+                throw new Exception("Failed to get the Visual Studio toolbox tabs.\nToolbox items will not be processed.");
             }
 
             foreach (ToolBoxTab tab in toolboxTabs)
@@ -199,14 +210,14 @@ namespace Talterex.ToolboxInstaller
             int final_count = tabComponents.ToolBoxItems.Count;
 
             // A second Add is made when the first left the count unchanged; the method returns
-            // false either way.
+            // whether the tab gained items.
             if (final_count == initial_count)
             {
                 tabComponents.ToolBoxItems.Add(Path.GetFileNameWithoutExtension(assemblyPath), assemblyPath,
                         vsToolBoxItemFormat.vsToolBoxItemFormatDotNETComponent);
             }
 
-            return false;
+            return tabComponents.ToolBoxItems.Count > initial_count;
         }
         #endregion
 
