@@ -127,6 +127,7 @@ namespace Talterex.Tests
 			public Size Size { get; set; }
 			public Image Picture { get; set; }
 			public int Count { get; set; }
+			public Margins Margins { get; set; }
 			public string this[int index] { get { return null; } set { } }
 			[XmlIgnore] public string Ignored { get; set; }
 			public string ReadOnly { get { return "r"; } }
@@ -160,6 +161,7 @@ namespace Talterex.Tests
 			Assert.Equal(new Size(4, 5), copy.Size);
 			Assert.Equal(new Size(2, 3), copy.Picture.Size);
 			Assert.Equal(3, copy.Count);
+			Assert.Null(copy.Margins);
 
 			info.AddValue("Missing", 1);
 			Assert.Contains("Missing", Assert.Throws<SerializationException>(() => SerializationSupport.ApplySerializationInfoToObjectByProperties(new Item(), info, false)).Message);

@@ -245,10 +245,11 @@ namespace Talterex.WinForms.Common
 						}
 						else
 						{
-							// A value stored as the property's own type, such as an int, bool or
-							// enum, is set as it is; any other goes through the type's converter.
+							// A null, or a value stored as the property's own type, such as an int,
+							// bool or enum, is set as it is; any other goes through the type's
+							// converter.
 							TypeConverter converter = TypeDescriptor.GetConverter(propertyType);
-							obj = propertyType.IsInstanceOfType(enumInfo.Value) ? enumInfo.Value : converter.ConvertFrom(enumInfo.Value);
+							obj = (enumInfo.Value == null || propertyType.IsInstanceOfType(enumInfo.Value)) ? enumInfo.Value : converter.ConvertFrom(enumInfo.Value);
 						}
 						pi.SetValue(targetObject, obj, null);
 					}
