@@ -24,11 +24,11 @@ namespace Talterex.ToolboxInstaller
         static DTE DesignTimeEnvironment;
         private String studioId;
 
-        public ToolboxManager(VisualStudioVersion studioId)
+        public ToolboxManager(VisualStudioVersion version)
         {
             // Every non-2005 version maps to the 9.0 ProgID, including the Express members, which
             // Program routes elsewhere.
-            this.studioId = (studioId == VisualStudioVersion.VS05) ? "8.0" : "9.0";
+            this.studioId = (version == VisualStudioVersion.VS05) ? "8.0" : "9.0";
             RecreateStudio(this.studioId);
         }
 

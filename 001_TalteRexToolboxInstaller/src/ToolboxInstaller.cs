@@ -98,7 +98,7 @@ namespace Talterex.ToolboxInstaller
 		/// <param name="version"></param>
 		/// <param name="regKeyName"></param>
 		/// <returns></returns>
-		private static string GetAssemblFoldersKey(VisualStudioVersion version, string regKeyName)
+		private static string GetAssemblyFoldersKey(VisualStudioVersion version, string regKeyName)
 		{
 			// Every path here is under HKEY_LOCAL_MACHINE, so RemoveAssemblyFolders always takes
 			// its first branch and writing needs administrator rights.
@@ -136,7 +136,7 @@ namespace Talterex.ToolboxInstaller
 		/// <param name="assemblyPath"></param>
 		public static void WriteAssemblyFolders(VisualStudioVersion version, string regKeyName, string assemblyPath)
 		{
-			string assemblyFolderKey = GetAssemblFoldersKey(version, regKeyName);
+			string assemblyFolderKey = GetAssemblyFoldersKey(version, regKeyName);
             // Writes the default (unnamed) value, which is the one CheckAssemblyFolderExists reads
             // back with "".
             Registry.SetValue(assemblyFolderKey, String.Empty, assemblyPath);
@@ -148,7 +148,7 @@ namespace Talterex.ToolboxInstaller
         /// </summary>
         public static void RemoveAssemblyFolders(VisualStudioVersion version, string regKeyName)
         {
-            string assemblyFolderKey = GetAssemblFoldersKey(version, regKeyName);
+            string assemblyFolderKey = GetAssemblyFoldersKey(version, regKeyName);
             if (assemblyFolderKey.StartsWith(@"HKEY_LOCAL_MACHINE\"))
             {
                 // RegistryKey.DeleteSubKey needs a path relative to its hive, so the hive prefix
@@ -170,7 +170,7 @@ namespace Talterex.ToolboxInstaller
         /// </summary>
         public static bool CheckAssemblyFolderExists(VisualStudioVersion version, string regkeyName)
         {
-            string assemblyFolderKey = GetAssemblFoldersKey(version, regkeyName);
+            string assemblyFolderKey = GetAssemblyFoldersKey(version, regkeyName);
             string value = GetRegistryValue(assemblyFolderKey, "");
             return !string.IsNullOrEmpty(value); 
         }
@@ -248,11 +248,11 @@ namespace Talterex.ToolboxInstaller
             RegistryKey key = root.CreateSubKey(subKey);
             key.DeleteValue(valueName);
             // The count is taken before Close because the key cannot be read after it is closed.
-            bool removeCompletelly = key.ValueCount == 0;
+            bool removeCompletely = key.ValueCount == 0;
 
 
             key.Close();
-            if (removeCompletelly)
+            if (removeCompletely)
             {
                 root.DeleteSubKey(subKey);
             }
@@ -557,8 +557,7 @@ namespace Talterex.ToolboxInstaller
 
         private static string GetFileFullPath(string fileName, InstallPackage.Component parentComponent)
         {
-            var resultPath = Path.Combine(parentComponent.BinariesPath, fileName);
-            return resultPath;
+            return Path.Combine(parentComponent.BinariesPath, fileName);
         }
     }
 

@@ -10,9 +10,7 @@ namespace Talterex.ToolboxInstaller
             // A new dialog each call, so state from an earlier check never carries over.
             RunningVSDialog dlgRunning = new RunningVSDialog();
 
-            bool ok = dlgRunning.DoModal(version);
-
-            return ok;
+            return dlgRunning.DoModal(version);
         }
     }
 }
