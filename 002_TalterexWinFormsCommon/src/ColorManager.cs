@@ -91,7 +91,7 @@ namespace Talterex.WinForms.Common
 			}
 
 			// Example: a length of 110 gives (2 - 0.5) * nWidth = 1.5 * nWidth.
-			return (2.00 - ((double)nLength / 220)) * nWidth;
+			return (2.00 - (nLength / 220)) * nWidth;
 		}
 
 		/// <summary>
@@ -180,14 +180,14 @@ namespace Talterex.WinForms.Common
 
 			// Compute perpendicular distance to 2-1 line (mix vector)
 			double mixLength = System.Math.Max(0.001, System.Math.Sqrt(Math.Pow(r2, 2) + Math.Pow(g2, 2) + Math.Pow(b2, 2)));
-			// The projection of point 1 onto the vector to point 2; mixumi is the parameter of the
-			// foot of the perpendicular.
+			// The projection of point 1 onto the vector to point 2; mixProjection is the parameter
+			// of the foot of the perpendicular.
 			double mixDot = r1 * r2 + g1 * g2 + b1 * b2;
-			double mixumi = mixDot / Math.Pow(mixLength, 2);
+			double mixProjection = mixDot / Math.Pow(mixLength, 2);
 
-			double rx = mixumi * r2 - r1;
-			double gx = mixumi * g2 - g1;
-			double bx = mixumi * b2 - b1;
+			double rx = mixProjection * r2 - r1;
+			double gx = mixProjection * g2 - g1;
+			double bx = mixProjection * b2 - b1;
 			// If the perpendicular offset is bigger than fWidth, the argument is negative and dist
 			// becomes NaN. That NaN flows on to the int casts below.
 			double dist = Math.Sqrt(Math.Pow(fWidth, 2) - (Math.Pow(rx, 2) + Math.Pow(gx, 2) + Math.Pow(bx, 2)));
@@ -243,11 +243,11 @@ namespace Talterex.WinForms.Common
 		public static void MixOfficeColor(ref System.Drawing.Color clrMix, System.Drawing.Color clrMain, System.Drawing.Color clrSub, int nDistance)
 		{
 			// if we don't have a light color, create one
-			if (!ColorManager.LongColor(clrMain, clrSub, true, (double)nDistance))
+			if (!ColorManager.LongColor(clrMain, clrSub, true, nDistance))
 			{
 				// clrMix is only written when the colours are too close; otherwise the caller's
 				// value is kept.
-				clrMix = ColorManager.MixColor(clrMain, clrSub, (double)nDistance);
+				clrMix = ColorManager.MixColor(clrMain, clrSub, nDistance);
 			}
 		}
 
@@ -290,7 +290,7 @@ namespace Talterex.WinForms.Common
 		{
 			// The channel weights sum to 2.55, so a grey of value v weighs about 2.55 times v. The
 			// R, G and B maxima are 195, 390 and 65.
-			return ((double)clr.R) * 0.7647058823529411;
+			return clr.R * 0.7647058823529411;
 		}
 
 		/// <summary>
@@ -300,7 +300,7 @@ namespace Talterex.WinForms.Common
 		/// <returns></returns>
 		public static double GetGDelta(System.Drawing.Color clr)
 		{
-			return ((double)clr.G) * 1.5294117647058822;
+			return clr.G * 1.5294117647058822;
 		}
 
 		/// <summary>
@@ -310,7 +310,7 @@ namespace Talterex.WinForms.Common
 		/// <returns></returns>
 		public static double GetBDelta(System.Drawing.Color clr)
 		{
-			return ((double)clr.B) * 0.2549019607843137;
+			return clr.B * 0.2549019607843137;
 		}
 	}
 }

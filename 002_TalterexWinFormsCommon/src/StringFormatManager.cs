@@ -42,8 +42,7 @@ namespace Talterex.WinForms.Common
 			if (format == null)
 				Initialize();
 			// A clone is returned so that a caller's changes never reach the shared default.
-			StringFormat returnedFormat = (StringFormat)format.Clone();
-			return returnedFormat;
+			return (StringFormat)format.Clone();
 		}
 
 		/// <summary>

@@ -10,7 +10,7 @@ namespace Talterex.WinForms.Common
 	{
 		private static PaintTheme paintTheme;
 		private static EventHandler themeChangedEventDelegate;
-		private static EventHandler themeChangedPrioritedEventDelegate;
+		private static EventHandler themeChangedPrioritizedEventDelegate;
 		/// <summary>
 		/// Subscribing in the static constructor makes every global theme change raise ThemeChanged
 		/// as well.
@@ -21,7 +21,7 @@ namespace Talterex.WinForms.Common
 		{
 			paintTheme = PaintTheme.System;
 			themeChangedEventDelegate = null;
-			themeChangedPrioritedEventDelegate = null;
+			themeChangedPrioritizedEventDelegate = null;
 			globalEventManager.ThemeChanged += new EventHandler(globalEventManager_ThemeChanged);
 		}
 
@@ -32,9 +32,7 @@ namespace Talterex.WinForms.Common
 		{
 			set
 			{
-				// Both branches store value unchanged, so any theme, System included, is stored as
-				// given.
-				paintTheme = (value == PaintTheme.System) ? PaintTheme.System : value;
+				paintTheme = value;
 				// Listeners are notified on every assignment, even when the new theme equals the
 				// old one.
 				OnThemeChanged();
@@ -70,12 +68,12 @@ namespace Talterex.WinForms.Common
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				themeChangedPrioritedEventDelegate += value;
+				themeChangedPrioritizedEventDelegate += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				themeChangedPrioritedEventDelegate -= value;
+				themeChangedPrioritizedEventDelegate -= value;
 			}
 		}
 
@@ -84,8 +82,8 @@ namespace Talterex.WinForms.Common
 		{
 			// Internal prioritized listeners always run before the public ones, so library code
 			// can update first.
-			if (themeChangedPrioritedEventDelegate != null)
-				themeChangedPrioritedEventDelegate(null, EventArgs.Empty);
+			if (themeChangedPrioritizedEventDelegate != null)
+				themeChangedPrioritizedEventDelegate(null, EventArgs.Empty);
 			if (themeChangedEventDelegate != null)
 				themeChangedEventDelegate(null, EventArgs.Empty);
 		}
