@@ -141,8 +141,8 @@ namespace Talterex.WinForms.Common
 		{
 			StringBuilder errorMessage = new StringBuilder(1024);
 			Type classType = objectToSerialize.GetType();
-			PropertyInfo[] fields = classType.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			foreach(PropertyInfo pi in fields)
+			PropertyInfo[] properties = classType.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			foreach(PropertyInfo pi in properties)
 			{
 				// Properties that are not both readable and writable, and indexers, are read as null,
 				// and CheckPropertyShouldBeSerialized then rejects them anyway.
@@ -203,12 +203,12 @@ namespace Talterex.WinForms.Common
 		{
 			StringBuilder errorMessage = new StringBuilder(1024);
 			Type classType = targetObject.GetType();
-			PropertyInfo[] fields = classType.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			// convert fields to a list
+			PropertyInfo[] properties = classType.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			// convert properties to a list
 			Hashtable list = new Hashtable();
 			// Property names are the lookup keys, so the last property seen wins when a name is
 			// hidden by a derived class.
-			foreach(PropertyInfo pi in fields)
+			foreach(PropertyInfo pi in properties)
 				list[pi.Name] = pi;
 
 			// now iterate over serialization info data...
@@ -420,16 +420,16 @@ namespace Talterex.WinForms.Common
 		public static void SetClassPropertiesToDefaultValues(object item)
 		{
 			Type classType = item.GetType();
-			PropertyInfo[] fields = classType.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			foreach(PropertyInfo field in fields)
+			PropertyInfo[] properties = classType.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			foreach(PropertyInfo property in properties)
 			{
-				object[] customAttributes = field.GetCustomAttributes(true);
+				object[] customAttributes = property.GetCustomAttributes(true);
 				foreach (object o in customAttributes)
 					if (o is DefaultValueAttribute)
 				{
 					// Only the first DefaultValueAttribute is applied; the value must be
 					// assignable to the property, or SetValue throws.
-					field.SetValue(item, ((DefaultValueAttribute)o).Value, null);
+					property.SetValue(item, ((DefaultValueAttribute)o).Value, null);
 					break;
 				}
 			}
@@ -474,11 +474,11 @@ namespace Talterex.WinForms.Common
 								// Handle Type exceptions - those that do not support type converters - 
 								if ((infoType == typeof(Font)) || (infoType == typeof(Size)))
 								{
-									string type = (string)info.GetValue(name, typeof(string));
-									if (type != null)
+									string typeValue = (string)info.GetValue(name, typeof(string));
+									if (typeValue != null)
 									{
 										TypeConverter converter = TypeDescriptor.GetConverter(infoType);
-										o = converter.ConvertFrom(type);
+										o = converter.ConvertFrom(typeValue);
 									}
 								}
 								else
@@ -524,8 +524,8 @@ namespace Talterex.WinForms.Common
 			Type sourceClassType = sourceObject.GetType();
 			// Fields are listed from the target type; each one must also exist by name on the
 			// source, or the null lookup is reported as an error.
-			FieldInfo[] sourceFields = targetClassType.GetFields(flags);
-			foreach(FieldInfo field in sourceFields)
+			FieldInfo[] targetFields = targetClassType.GetFields(flags);
+			foreach(FieldInfo field in targetFields)
 				if (!field.IsNotSerialized)
 					if (!suppressInheritedFields || (targetClassType == field.DeclaringType)) // field is from base class
 					{
