@@ -39,7 +39,7 @@ namespace ShorcutBar
 		private Talterex.WinForms.Controls.ShortcutBarBase.ShortcutBarPane shortcutBarPaneShortcuts;
 		private Talterex.WinForms.Controls.ShortcutBarBase.ShortcutBarPane shortcutBarPaneJournal;
 		private System.Windows.Forms.MainMenu mainMenu;
-		private Talterex.WinForms.Controls.ShortcutBarBase.ShortcutBarCaption cpationAllFolders;
+		private Talterex.WinForms.Controls.ShortcutBarBase.ShortcutBarCaption captionAllFolders;
 		private Talterex.WinForms.Controls.ShortcutBarBase.ShortcutBarCaption captionNotesView;
 		private System.Windows.Forms.TreeView treeViewNotes;
 		private Talterex.WinForms.Controls.ShortcutBarBase.ShortcutBarCaption captionNotes;
@@ -142,7 +142,7 @@ namespace ShorcutBar
 			this.treeViewNotes = new System.Windows.Forms.TreeView();
 			this.captionNotes = new Talterex.WinForms.Controls.ShortcutBarBase.ShortcutBarCaption();
 			this.shortcutBarFolderList = new Talterex.WinForms.Controls.ShortcutBarBase.ShortcutBarPane();
-			this.cpationAllFolders = new Talterex.WinForms.Controls.ShortcutBarBase.ShortcutBarCaption();
+			this.captionAllFolders = new Talterex.WinForms.Controls.ShortcutBarBase.ShortcutBarCaption();
 			this.shortcutBarPaneShortcuts = new Talterex.WinForms.Controls.ShortcutBarBase.ShortcutBarPane();
 			this.shortcutBarPaneJournal = new Talterex.WinForms.Controls.ShortcutBarBase.ShortcutBarPane();
 			this.panel1 = new System.Windows.Forms.Panel();
@@ -529,18 +529,18 @@ namespace ShorcutBar
 			// shortcutBarFolderList
 			// 
 			this.shortcutBarFolderList.Controls.AddRange(new System.Windows.Forms.Control[] {
-																								this.cpationAllFolders});
+																								this.captionAllFolders});
 			this.shortcutBarFolderList.LargeImage = ((System.Drawing.Image)(resources.GetObject("shortcutBarFolderList.LargeImage")));
 			this.shortcutBarFolderList.Name = "shortcutBarFolderList";
 			this.shortcutBarFolderList.SmallImage = ((System.Drawing.Image)(resources.GetObject("shortcutBarFolderList.SmallImage")));
 			this.shortcutBarFolderList.Text = "Folder List";
 			// 
-			// cpationAllFolders
+			// captionAllFolders
 			// 
-			this.cpationAllFolders.Name = "cpationAllFolders";
-			this.cpationAllFolders.Size = new System.Drawing.Size(150, 19);
-			this.cpationAllFolders.TabIndex = 6;
-			this.cpationAllFolders.Text = "All Folders";
+			this.captionAllFolders.Name = "captionAllFolders";
+			this.captionAllFolders.Size = new System.Drawing.Size(150, 19);
+			this.captionAllFolders.TabIndex = 6;
+			this.captionAllFolders.Text = "All Folders";
 			// 
 			// shortcutBarPaneShortcuts
 			// 
