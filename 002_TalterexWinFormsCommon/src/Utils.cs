@@ -255,7 +255,7 @@ namespace Talterex.WinForms.Common
 
 
         /// <summary>
-        /// Gets the log profont for them enu icon title.
+        /// Gets the log font for the menu icon title.
         /// </summary>
         /// <param name="lf">Log font structure (will be filled in during the call).</param>
         /// <returns>True of the logfont was retrieved from the OS via P/Invoke.</returns>

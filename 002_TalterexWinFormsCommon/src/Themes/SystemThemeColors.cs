@@ -27,9 +27,7 @@ namespace Talterex.WinForms.Common.Themes
 		/// <returns>Non-empty colorref on sucess</returns>
 		protected static Color GetThemeSysColor(ThemeSysColors systemColor)
 		{
-			Color clr = ThemeCoreAPI.GetXPThemeSysColor(controlClass, systemColor);
-		
-			return clr;
+			return ThemeCoreAPI.GetXPThemeSysColor(controlClass, systemColor);
 		}
 		#endregion
 		
