@@ -31,7 +31,7 @@ namespace Talterex.Tests
 		/// </summary>
 		static string Install(params string[] arguments)
 		{
-			Directory.SetCurrentDirectory(TestSupport.RepoFolder("001_TalteRexToolboxInstaller"));
+			Directory.SetCurrentDirectory(TestSupport.RepoFolder("Talterex.ToolboxInstaller"));
 			MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
 			return TestSupport.Run(() => main.Invoke(null, new object[] { arguments }));
 		}
@@ -57,7 +57,7 @@ namespace Talterex.Tests
 		[Fact]
 		public void ComponentsXmlListsTheProductAssemblies()
 		{
-			InstallPackage package = InstallPackage.Load(Path.Combine(TestSupport.RepoFolder("001_TalteRexToolboxInstaller"), "Components.xml"));
+			InstallPackage package = InstallPackage.Load(Path.Combine(TestSupport.RepoFolder("Talterex.ToolboxInstaller"), "Components.xml"));
 			InstallPackage.Component component = Assert.Single(package.Components);
 			Assert.Equal(Component, component.NameWithoutSpaces);
 			Assert.Equal(new[] { "Talterex.WinForms.Common.dll", "Talterex.WinForms.ShortcutBar.dll" }, component.Sources);
@@ -82,7 +82,7 @@ namespace Talterex.Tests
 		{
 			FakeVisualStudio();
 			string output = Install("+VS08");
-			string binaries = Path.GetFullPath(Path.Combine(TestSupport.RepoFolder("005_TalterexWinFormsShortcutBar"), "bin/Debug/net48"));
+			string binaries = Path.GetFullPath(Path.Combine(TestSupport.RepoFolder("Talterex.WinForms.ShortcutBar"), "bin/Debug/net48"));
 			Assert.Contains("GAC install: " + Path.Combine(binaries, "Talterex.WinForms.Common.dll"), output);
 			Assert.Contains("GacUtils", output);
 			Assert.False(RegistryUtils.CheckAssemblyFolderExists(VisualStudioVersion.VS08, Component));
